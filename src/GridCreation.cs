@@ -11,6 +11,7 @@ public class GridCreation : MonoBehaviour {
 	void Start () {
 		
 		CreateGrid ();
+		CreateBackgroundGrid ();
 	}
 	
 	// Update is called once per frame

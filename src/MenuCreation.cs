@@ -132,10 +132,11 @@ public class MenuCreation : MonoBehaviour {
 		foreach(string files in filesInFolder) {
 			
 			if (GUILayout.Button("" + files, GUILayout.Height(buttonHeight))){
-				string selected = files;
+				string selected = files.Replace(".txt", "");
 				selectedLevelName = selected;
 					hasChoseLevel = false;
 				LevelEditor.SetActive(true);
+				LevelEditor.GetComponent<toolbarSelection>().levelName = selectedLevelName;
 			Debug.Log(selected);
 			}
 			

@@ -12,7 +12,15 @@ public class TopMenuBar : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
+		if (autoSave == true) {
+			saveLevel();
+		}
+	}
 	
+	void saveLevel() {
+		foreach (blockLogic block in FindObjectsOfType(typeof(blockLogic))) {
+			block.gameObject.SendMessage("saveTileData");
+		}
 	}
 	
 	void OnGUI() {
@@ -29,6 +37,7 @@ public class TopMenuBar : MonoBehaviour {
 			
 			if (GUILayout.Button("Save Level", GUILayout.Height(ButtonHeight))) {
 				Debug.Log("Save level");
+				saveLevel();
 			}
 		}
 		
@@ -43,6 +52,7 @@ public class TopMenuBar : MonoBehaviour {
 	//Back to Main Menu Button
 		if (GUILayout.Button("Back to Main Menu", GUILayout.Height(ButtonHeight))) {
 			Debug.Log("Back to Main Menu Button");
+			Application.LoadLevel("Menu");
 		}
 		
 		GUILayout.EndHorizontal();

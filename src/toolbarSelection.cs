@@ -38,6 +38,7 @@ public class toolbarSelection : MonoBehaviour {
 		// blockToPlace must be a valid index into blockTiles, which is 0 or 1 from the buttons.
 		Object BlockClone = Instantiate(blockTiles[blockToPlace], transform.position, Quaternion.identity);
 		BlockClone.name = (""+ blockNames);
+		((GameObject)BlockClone).GetComponent<blockLogic>().levelName = levelName;
 		Debug.Log("Created: " + blockTiles[blockToPlace]);
 	}
 	
