@@ -21,14 +21,19 @@ namespace UnityEngine {
 			if (loader != null) loader(level);
 		}
 
+		/// <summary>The components of type T on the active scene objects.</summary>
+		internal static List<T> Live<T>() {
+			return scene.Where(g => g.activeSelf).SelectMany(g => g.components.OfType<T>()).ToList();
+		}
+
 		public static void Frame() {
-			List<MonoBehaviour> behaviours = scene.Where(g => g.activeSelf).SelectMany(g => g.components.OfType<MonoBehaviour>()).ToList();
+			List<MonoBehaviour> behaviours = Live<MonoBehaviour>();
 			foreach (MonoBehaviour b in behaviours.Where(b => b.enabled && !b.started)) {
 				b.started = true;
 				b.Call("Start");
 			}
 			foreach (MonoBehaviour b in behaviours.Where(b => b.enabled && b.gameObject.activeSelf)) b.Call("Update");
-			List<Collider2D> colliders = scene.Where(g => g.activeSelf).SelectMany(g => g.components.OfType<Collider2D>()).ToList();
+			List<Collider2D> colliders = Live<Collider2D>();
 			for (int i = 0; i < colliders.Count; i++) {
 				for (int j = i + 1; j < colliders.Count; j++) {
 					Vector3 d = colliders[i].transform.position - colliders[j].transform.position;
@@ -71,7 +76,7 @@ namespace UnityEngine {
 		}
 
 		public static Object[] FindObjectsOfType(Type type) {
-			return Engine.scene.Where(g => g.activeSelf).SelectMany(g => g.components).Where(type.IsInstanceOfType).ToArray();
+			return Engine.Live<Component>().Where(type.IsInstanceOfType).ToArray();
 		}
 
 		public static void Destroy(Object obj) {

@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using UnityEngine;
 
 static class Play {
@@ -37,7 +38,8 @@ static class Play {
 				case "add": Find(w[1]).AddComponent(typeof(MenuCreation).Assembly.GetTypes().Concat(typeof(Camera).Assembly.GetTypes()).First(t => t.Name == w[2])); break;
 				case "set":
 					Component c = Find(w[1]).components.First(x => x.GetType().Name == w[2]);
-					c.GetType().GetField(w[3]).SetValue(c, Value(c.GetType().GetField(w[3]).FieldType, rest));
+					FieldInfo field = c.GetType().GetField(w[3]);
+					field.SetValue(c, Value(field.FieldType, rest));
 					break;
 				case "tag": Find(w[1]).tag = w[2]; break;
 				case "active": Find(w[1]).SetActive(bool.Parse(w[2])); break;
