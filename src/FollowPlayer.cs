@@ -11,7 +11,7 @@ public class FollowPlayer : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		// Copies z too, so the camera ends up at the player's depth.
-		transform.position = PlayerToFollow.transform.position;
+		// Keeps its own z, so the camera stays in front of the player's depth.
+		transform.position = new Vector3(PlayerToFollow.transform.position.x, PlayerToFollow.transform.position.y, transform.position.z);
 	}
 }

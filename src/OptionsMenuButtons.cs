@@ -12,16 +12,16 @@ public class OptionsMenuButtons : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Both methods flip the current state rather than setting a fixed one.
+	/// Each method sets its own mode.
 	/// </summary>
 	public void FullScreenMode(){
 		
-		Screen.fullScreen = !Screen.fullScreen;
+		Screen.fullScreen = true;
 	}
 	
 	public void WindowedMode(){
 		
-		Screen.fullScreen = !Screen.fullScreen;
+		Screen.fullScreen = false;
 		
 	}
 }

@@ -38,13 +38,12 @@ public class MenuTests : Scene {
 	}
 
 	[Fact]
-	public void BothOptionsFlipFullScreen() {
+	public void EachOptionSetsItsMode() {
 		OptionsMenuButtons options = Add<OptionsMenuButtons>("Options");
-		bool before = Screen.fullScreen;
 		Press(options, "FullScreenMode");
-		Assert.Equal(!before, Screen.fullScreen);
+		Assert.True(Screen.fullScreen);
 		Press(options, "WindowedMode");
-		Assert.Equal(before, Screen.fullScreen);
+		Assert.False(Screen.fullScreen);
 	}
 
 	[Fact]

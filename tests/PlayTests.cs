@@ -7,12 +7,13 @@ public class PlayTests : Scene {
 	public void FollowerTakesThePlayersPosition() {
 		GameObject player = new GameObject("Player");
 		Add<FollowPlayer>("Camera").PlayerToFollow = player;
+		GameObject.Find("Camera").transform.position = new Vector3(0, 0, -10);
 		player.transform.position = new Vector3(1, 2, 3);
 		Frames();
-		Assert.Equal(new Vector3(1, 2, 3), GameObject.Find("Camera").transform.position);
+		Assert.Equal(new Vector3(1, 2, -10), GameObject.Find("Camera").transform.position);
 		player.transform.Translate(1, 0, 0);
 		Frames();
-		Assert.Equal(new Vector3(2, 2, 3), GameObject.Find("Camera").transform.position);
+		Assert.Equal(new Vector3(2, 2, -10), GameObject.Find("Camera").transform.position);
 	}
 
 	[Fact]
