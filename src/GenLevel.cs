@@ -33,7 +33,7 @@ public class GenLevel : MonoBehaviour {
 	}
 	
 	void CreateRoom(int randomNum){
-		GameObject room = Instantiate(Rooms[randomNum], transform.position, transform.rotation) as GameObject;
+		Instantiate(Rooms[randomNum], transform.position, transform.rotation);
 		Debug.Log("Generated:" + randomNum);
 		//Give the new room position of current transform.position
 		//spawn new room from Rooms array with [randNum] list value

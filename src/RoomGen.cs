@@ -24,7 +24,7 @@ public class RoomGen : MonoBehaviour {
 	void generateRoom(){
 		// Integer Random.Range excludes the maximum, so listNum runs from 0 to Length-1.
 		int listNum = Random.Range(0, roomToGenerate.Length);
-		GameObject room = Instantiate(roomToGenerate[listNum], transform.position, transform.rotation) as GameObject;
+		Instantiate(roomToGenerate[listNum], transform.position, transform.rotation);
 		SaveReferenceToPreviousRoom(listNum);
 	}
 	

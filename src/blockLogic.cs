@@ -40,9 +40,7 @@ public class blockLogic : MonoBehaviour {
 		// The first click pins the block by disabling this component, which stops Update for good.
 		if(Input.GetMouseButtonDown(0)) {
 			isMouseDown = true;
-			blockLogic touchCode;
-			touchCode = GetComponent<blockLogic>();
-			touchCode.enabled = false;
+			GetComponent<blockLogic>().enabled = false;
 		}
 
 	}
